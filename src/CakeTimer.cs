@@ -28,6 +28,7 @@ public class CakeTimer : MonoBehaviour
 		// to 0.5s by cake 100. At cake 50 the drain takes 1.75s.
 		float dur	= Mathf.Lerp (3f, 0.5f, Mathf.InverseLerp(0, 100, cakes_counter));
 
+		Go.killAllTweensWithTarget(_CanvasGroup);
 		gameObject.SetActive(true);
 		_CanvasGroup.alpha = 0;
 		_ProgressBar.anchorMax = new Vector2 (1, 0.5f);

@@ -1,4 +1,4 @@
-// Small working replacement for the GoKit tween library; each tween is a script on its own GameObject.
+// Small working replacement for the GoKit tween library; each tween is a script on its own GameObject and tweens one property.
 using System;
 using UnityEngine;
 
@@ -12,7 +12,6 @@ public class GoTweenConfig
 	internal GoEaseType ease;
 	internal Action<GoTween> complete, iterationStart;
 
-	// Callers tween one property per config.
 	public GoTweenConfig floatProp(string propName, float endValue, bool isRelative = false) { (name, end) = (propName, endValue); return this; }
 	public GoTweenConfig vector2Prop(string propName, Vector2 endValue, bool isRelative = false) { (name, end) = (propName, endValue); return this; }
 	public GoTweenConfig setDelay(float seconds) { delay = seconds; return this; }
@@ -45,11 +44,10 @@ public class GoTween : MonoBehaviour
 
 public static class Go
 {
-	public static GoTween to(object target, float duration, GoTweenConfig config)
+	public static void to(object target, float duration, GoTweenConfig config)
 	{
 		var tween = new GameObject().AddComponent<GoTween>();
 		(tween.target, tween.duration, tween.config) = (target, duration, config);
-		return tween;
 	}
 
 	public static void killAllTweensWithTarget(object target) => GameObject.scene.RemoveAll(g => g.GetComponent<GoTween>()?.target == target);

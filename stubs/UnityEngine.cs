@@ -84,7 +84,6 @@ namespace UnityEngine
 		{
 			public static Vector3 Scale(Vector3 a, Vector3 b) => a * b;
 
-			// Critically damped spring, exact per frame.
 			public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 velocity, float smoothTime)
 			{
 				float w = 2 / smoothTime, dt = Time.deltaTime, e = MathF.Exp(-w * dt);

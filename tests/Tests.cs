@@ -13,9 +13,10 @@ public class Tests
 	{
 		int timeOuts = 0;
 		cake.onTimeOut = () => timeOuts++;
+		cake.StopAndHide();
 		cake.Show();
 		Run(1.4f);
-		Assert.Equal(0, cake._CanvasGroup.alpha);
+		Assert.Equal((0f, true), (cake._CanvasGroup.alpha, cake.gameObject.activeSelf));
 		Run(.5f);
 		Assert.Equal(1, cake._CanvasGroup.alpha);
 		Run(4);
